@@ -498,6 +498,14 @@ namespace ObjCRuntime {
 			}
 
 			[Preserve (Conditional = true), BindingImpl (BindingImplOptions.Optimizable|BindingImplOptions.GeneratedCode)]
+			public static Okta.Oidc.OIDFieldMappingConversionFunction Create (IntPtr block)
+			{
+				if (block == IntPtr.Zero)
+					return null;
+				return new NIDOIDFieldMappingConversionFunction ((BlockLiteral *) block).Invoke;
+			}
+
+			[Preserve (Conditional = true), BindingImpl (BindingImplOptions.Optimizable|BindingImplOptions.GeneratedCode)]
 			~NIDOIDFieldMappingConversionFunction ()
 			{
 				Runtime.ReleaseBlockOnMainThread (blockPtr);

@@ -68,7 +68,7 @@ namespace Okta.Oidc {
 		// -(instancetype _Nonnull)initWithAuthState:(OIDAuthState * _Nonnull)authState accessibility:(CFStringRef _Nullable)accessibility;
 		[Export ("initWithAuthState:accessibility:")]
 		[DesignatedInitializer]
-		IntPtr Constructor (OIDAuthState authState, [NullAllowed] ref IntPtr accessibility);
+		IntPtr Constructor (OIDAuthState authState, [NullAllowed] IntPtr accessibility);
 
 		// -(void)clear;
 		[Export ("clear")]

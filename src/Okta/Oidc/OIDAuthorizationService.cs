@@ -133,7 +133,7 @@ namespace Okta.Oidc {
 		/// </summary>
 		[Export ("presentAuthorizationRequest:externalUserAgent:callback:")]
 		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
-		public unsafe static OIDExternalUserAgentSession PresentAuthorizationRequest (OIDAuthorizationRequest request, IOIDExternalUserAgent externalUserAgent, [BlockProxy (typeof (Trampolines.NIDOIDAuthorizationCallback))] OIDAuthorizationCallback callback)
+		public unsafe static IOIDExternalUserAgentSession PresentAuthorizationRequest (OIDAuthorizationRequest request, IOIDExternalUserAgent externalUserAgent, [BlockProxy (typeof (Trampolines.NIDOIDAuthorizationCallback))] OIDAuthorizationCallback callback)
 		{
 			if (request == null)
 				throw new ArgumentNullException ("request");
@@ -146,7 +146,7 @@ namespace Okta.Oidc {
 			// leaves a block that has not been cleaned up.
 			var block_callback = new BlockLiteral ();
 			block_callback.SetupBlockUnsafe (Trampolines.SDOIDAuthorizationCallback.Handler, callback);
-			var __ret = Runtime.GetNSObject<OIDExternalUserAgentSession> (Messaging.IntPtr_objc_msgSend_IntPtr_IntPtr_IntPtr (class_ptr, Selector.GetHandle ("presentAuthorizationRequest:externalUserAgent:callback:"), request.Handle, externalUserAgent.Handle, (IntPtr) (&block_callback)));
+			var __ret = Runtime.GetINativeObject<IOIDExternalUserAgentSession> (Messaging.IntPtr_objc_msgSend_IntPtr_IntPtr_IntPtr (class_ptr, Selector.GetHandle ("presentAuthorizationRequest:externalUserAgent:callback:"), request.Handle, externalUserAgent.Handle, (IntPtr) (&block_callback)), false);
 			// Cleaned up before returning. The native copy of the block stays valid for the later
 			// callback.
 			block_callback.CleanupBlock ();
@@ -159,7 +159,7 @@ namespace Okta.Oidc {
 		/// </summary>
 		[Export ("presentEndSessionRequest:externalUserAgent:callback:")]
 		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
-		public unsafe static OIDExternalUserAgentSession PresentEndSessionRequest (OIDEndSessionRequest request, IOIDExternalUserAgent externalUserAgent, [BlockProxy (typeof (Trampolines.NIDOIDEndSessionCallback))] OIDEndSessionCallback callback)
+		public unsafe static IOIDExternalUserAgentSession PresentEndSessionRequest (OIDEndSessionRequest request, IOIDExternalUserAgent externalUserAgent, [BlockProxy (typeof (Trampolines.NIDOIDEndSessionCallback))] OIDEndSessionCallback callback)
 		{
 			if (request == null)
 				throw new ArgumentNullException ("request");
@@ -169,7 +169,7 @@ namespace Okta.Oidc {
 				throw new ArgumentNullException ("callback");
 			var block_callback = new BlockLiteral ();
 			block_callback.SetupBlockUnsafe (Trampolines.SDOIDEndSessionCallback.Handler, callback);
-			var __ret = Runtime.GetNSObject<OIDExternalUserAgentSession> (Messaging.IntPtr_objc_msgSend_IntPtr_IntPtr_IntPtr (class_ptr, Selector.GetHandle ("presentEndSessionRequest:externalUserAgent:callback:"), request.Handle, externalUserAgent.Handle, (IntPtr) (&block_callback)));
+			var __ret = Runtime.GetINativeObject<IOIDExternalUserAgentSession> (Messaging.IntPtr_objc_msgSend_IntPtr_IntPtr_IntPtr (class_ptr, Selector.GetHandle ("presentEndSessionRequest:externalUserAgent:callback:"), request.Handle, externalUserAgent.Handle, (IntPtr) (&block_callback)), false);
 			block_callback.CleanupBlock ();
 			return __ret;
 		}

@@ -8,7 +8,7 @@ using UIKit;
 namespace Okta.Oidc
 {
 	[Register ("OIDExternalUserAgentIOS", true)]
-	public class OIDExternalUserAgentIOS : NSObject {
+	public class OIDExternalUserAgentIOS : NSObject, IOIDExternalUserAgent {
 		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
 		static readonly IntPtr class_ptr = Class.GetHandle ("OIDExternalUserAgentIOS");
 

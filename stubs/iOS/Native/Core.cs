@@ -1,0 +1,118 @@
+// Stand-in for the native OpenID Connect library the binding wraps: its string constants, the
+// scope and user-agent utilities, and the helpers its classes share (blocks, errors, JSON, HTTP).
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net.Http;
+using System.Runtime.InteropServices;
+using System.Text;
+using System.Text.Json;
+using Foundation;
+using ObjCRuntime;
+
+namespace OidcNative {
+	public static class Constants {
+		public const string OIDResponseTypeCode = "code";
+		public const string OIDResponseTypeIDToken = "id_token";
+		public const string OIDResponseTypeToken = "token";
+		public const string OIDScopeOpenID = "openid";
+		public const string OIDScopeProfile = "profile";
+		public const string OIDScopeEmail = "email";
+		public const string OIDScopeAddress = "address";
+		public const string OIDScopePhone = "phone";
+		public const string OIDOAuthorizationRequestCodeChallengeMethodS256 = "S256";
+		public const string OIDGrantTypeAuthorizationCode = "authorization_code";
+		public const string OIDGrantTypeRefreshToken = "refresh_token";
+		public const string OIDGrantTypePassword = "password";
+		public const string OIDGrantTypeClientCredentials = "client_credentials";
+		public const string OIDClientIDParam = "client_id";
+		public const string OIDClientIDIssuedAtParam = "client_id_issued_at";
+		public const string OIDClientSecretParam = "client_secret";
+		public const string OIDClientSecretExpirestAtParam = "client_secret_expires_at";
+		public const string OIDRegistrationAccessTokenParam = "registration_access_token";
+		public const string OIDRegistrationClientURIParam = "registration_client_uri";
+	}
+
+	class OIDScopeUtilities {
+		[Export ("scopesArrayWithString:")]
+		static NSArray ScopesArrayWithString (string scopes) => NSArray.FromStrings (scopes.Split (' ', StringSplitOptions.RemoveEmptyEntries));
+
+		[Export ("scopesWithArray:")]
+		static string ScopesWithArray (NSArray scopes) => string.Join (' ', scopes.Items);
+	}
+
+	class OktaOidcUtils {
+		[Export ("userAgentHeader")]
+		static string UserAgentHeader => $"OktaOidc/{typeof (OktaOidcUtils).Assembly.GetName ().Version} {RuntimeInformation.OSDescription}";
+	}
+
+	/// <summary>What the native classes share.</summary>
+	static unsafe class Native {
+		/// <summary>Calls a block through its invoke pointer; a bool goes as 0 or 1.</summary>
+		public static void Call (IntPtr block, object a, object b)
+		{
+			var invoke = (delegate* unmanaged<IntPtr, IntPtr, IntPtr, void>) ((BlockLiteral*) block)->invoke;
+			invoke (block, Arg (a), Arg (b));
+		}
+
+		public static void Call (IntPtr block, object a, object b, object c)
+		{
+			var invoke = (delegate* unmanaged<IntPtr, IntPtr, IntPtr, IntPtr, void>) ((BlockLiteral*) block)->invoke;
+			invoke (block, Arg (a), Arg (b), Arg (c));
+		}
+
+		public static object CallConversion (IntPtr block, object value)
+		{
+			var invoke = (delegate* unmanaged<IntPtr, IntPtr, IntPtr>) ((BlockLiteral*) block)->invoke;
+			return Runtime.Resolve (invoke (block, Runtime.HandleOf (value)));
+		}
+
+		static IntPtr Arg (object value) => value is bool b ? (b ? 1 : 0) : Runtime.HandleOf (value);
+
+		/// <summary>Calls a block that is kept past the call: a copy, released after the call.</summary>
+		public static Action<object, object> Keep (IntPtr block)
+		{
+			var copy = BlockLiteral.Copy (block);
+			return (a, b) => {
+				Call (copy, a, b);
+				BlockLiteral.Release (copy);
+			};
+		}
+
+		public static NSError Error (string domain, int code, string description) =>
+			new (new NSString (domain), code, Dictionary (new () { ["NSLocalizedDescription"] = description }));
+
+		public static NSDictionary Dictionary (Dictionary<string, object> values) =>
+			new (values.Where (p => p.Value != null).Select (p => KeyValuePair.Create<object, object> (new NSString (p.Key), p.Value is string s ? new NSString (s) : p.Value)));
+
+		public static object FromJson (JsonElement e) => e.ValueKind switch {
+			JsonValueKind.Object => new NSDictionary (e.EnumerateObject ().Select (p => KeyValuePair.Create<object, object> (new NSString (p.Name), FromJson (p.Value)))),
+			JsonValueKind.Array => new NSArray (e.EnumerateArray ().Select (FromJson)),
+			JsonValueKind.String => new NSString (e.GetString ()),
+			JsonValueKind.Number => new NSNumber (e.GetDouble ()),
+			JsonValueKind.True => new NSNumber (1),
+			JsonValueKind.False => new NSNumber (0),
+			_ => NSNull.Null,
+		};
+
+		public static object ToJson (object value) => value switch {
+			NSDictionary d => d.Store.ToDictionary (p => p.Key.ToString (), p => ToJson (p.Value)),
+			NSArray a => a.Items.Select (ToJson).ToArray (),
+			NSNumber n => n.DoubleValue,
+			NSNull => null,
+			_ => value?.ToString (),
+		};
+
+		/// <summary>Parses a JSON object into a dictionary, or answers null.</summary>
+		public static NSDictionary ParseObject (string json)
+		{
+			try {
+				return FromJson (JsonDocument.Parse (json).RootElement) as NSDictionary;
+			} catch (JsonException) {
+				return null;
+			}
+		}
+
+		public static string Get (NSDictionary d, string key) => d?.Store.GetValueOrDefault (new NSString (key))?.ToString ();
+	}
+}
