@@ -114,5 +114,21 @@ namespace OidcNative {
 		}
 
 		public static string Get (NSDictionary d, string key) => d?.Store.GetValueOrDefault (new NSString (key))?.ToString ();
+
+		/// <summary>A date from seconds since 1970, nil for none or 0.</summary>
+		public static NSDate Date (NSDictionary d, string key) =>
+			d?.Store.GetValueOrDefault (new NSString (key)) is NSNumber n && n.DoubleValue != 0 ? (NSDate) DateTime.UnixEpoch.AddSeconds (n.DoubleValue) : null;
+
+		public static string Base64UrlDecode (string text)
+		{
+			try {
+				var s = text.Replace ('-', '+').Replace ('_', '/');
+				return Encoding.UTF8.GetString (Convert.FromBase64String (s.PadRight (s.Length + (4 - s.Length % 4) % 4, '=')));
+			} catch (FormatException) {
+				return "";
+			}
+		}
+
+		public static string Base64Url (byte [] bytes) => Convert.ToBase64String (bytes).TrimEnd ('=').Replace ('+', '-').Replace ('/', '_');
 	}
 }
