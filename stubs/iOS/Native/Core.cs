@@ -4,7 +4,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
+using System.Globalization;
 using System.Runtime.InteropServices;
+using System.Security.Cryptography;
 using System.Text;
 using System.Text.Json;
 using Foundation;
@@ -48,6 +50,10 @@ namespace OidcNative {
 
 	/// <summary>What the native classes share.</summary>
 	static unsafe class Native {
+		public const string GeneralDomain = "OIDGeneralErrorDomain", TokenDomain = "OIDOAuthTokenErrorDomain", RegistrationDomain = "OIDOAuthRegistrationErrorDomain";
+		public const string AuthorizationDomain = "OIDOAuthAuthorizationErrorDomain", HttpDomain = "OIDHTTPErrorDomain";
+		public const int InvalidDiscoveryDocument = -2, UserCanceled = -3, NetworkError = -5, IdTokenFailed = -10, JsonError = -13, StateMismatch = -15, OAuthError = -4;
+		static readonly HttpClient http = new (new HttpClientHandler { AllowAutoRedirect = false });
 		/// <summary>Calls a block through its invoke pointer; a bool goes as 0 or 1.</summary>
 		public static void Call (IntPtr block, object a, object b)
 		{
@@ -112,6 +118,65 @@ namespace OidcNative {
 				return null;
 			}
 		}
+
+		public static NSUrlRequest Request (string method, string url, Dictionary<string, object> headers, byte [] body) =>
+			new (new NSUrl (url), method, Dictionary (headers), body == null ? null : new NSData (body));
+
+		public static byte [] Form (Dictionary<string, object> values) =>
+			Encoding.UTF8.GetBytes (string.Join ('&', values.Where (p => p.Value != null).Select (p => $"{Uri.EscapeDataString (p.Key)}={Uri.EscapeDataString (p.Value.ToString ())}")));
+
+		public static string Query (string url, Dictionary<string, object> values, NSDictionary additional)
+		{
+			foreach (var (key, value) in additional?.Store ?? new ())
+				values [key.ToString ()] = value;
+			return url + (url.Contains ('?') ? "&" : "?") + Encoding.UTF8.GetString (Form (values));
+		}
+
+		public static Dictionary<string, string> QueryParameters (string url)
+		{
+			var query = url.Contains ('?') ? url.Substring (url.IndexOf ('?') + 1) : "";
+			return query.Split ('&', StringSplitOptions.RemoveEmptyEntries).Select (p => p.Split ('=', 2))
+				.ToDictionary (p => Uri.UnescapeDataString (p [0]), p => Uri.UnescapeDataString (p.Length > 1 ? p [1].Replace ('+', ' ') : ""));
+		}
+
+		/// <summary>Sends a request; answers status, body and redirect location (status 0 when nothing answered).</summary>
+		public static (int Status, string Body, string Location) Load (NSUrlRequest request)
+		{
+			var message = new HttpRequestMessage (new HttpMethod (request.HttpMethod), request.Url.AbsoluteString);
+			if (request.Body != null)
+				message.Content = new ByteArrayContent (request.Body.ToArray ());
+			foreach (var (key, value) in request.Headers.Store)
+				if (!message.Headers.TryAddWithoutValidation (key.ToString (), value.ToString ()))
+					message.Content?.Headers.TryAddWithoutValidation (key.ToString (), value.ToString ());
+			try {
+				using var response = http.Send (message);
+				return ((int) response.StatusCode, response.Content.ReadAsStringAsync ().Result, response.Headers.Location?.OriginalString);
+			} catch (Exception e) when (e is HttpRequestException || e is InvalidOperationException) {
+				return (0, e.InnerException?.Message ?? e.Message, null);
+			}
+		}
+
+		/// <summary>Sends a request and reads a JSON object, or makes an NSError of what went wrong.</summary>
+		public static (NSDictionary, NSError) Fetch (NSUrlRequest request, string oauthDomain)
+		{
+			var (status, body, _) = Load (request);
+			if (status == 0)
+				return (null, Error (GeneralDomain, NetworkError, $"Network error: {body}"));
+			var json = ParseObject (body);
+			if (Get (json, "error") is string error && status >= 400)
+				return (null, Error (oauthDomain, OAuthError, Get (json, "error_description") is string d ? $"{error}: {d}" : error));
+			if (status >= 400)
+				return (null, Error (HttpDomain, status, $"HTTP status code: {status}"));
+			return json == null ? (null, Error (GeneralDomain, JsonError, "The response is not a JSON object.")) : (json, null);
+		}
+
+		public static string Random () => Base64Url (RandomNumberGenerator.GetBytes (32));
+
+		/// <summary>Removes a parameter and answers it as a string.</summary>
+		public static string Take (Dictionary<object, object> p, string key) => p.Remove (new NSString (key), out var value) ? value.ToString () : null;
+
+		public static NSDate ExpiresIn (Dictionary<object, object> p) =>
+			p.Remove (new NSString ("expires_in"), out var value) ? (NSDate) DateTime.UtcNow.AddSeconds (double.Parse (value.ToString (), CultureInfo.InvariantCulture)) : null;
 
 		public static string Get (NSDictionary d, string key) => d?.Store.GetValueOrDefault (new NSString (key))?.ToString ();
 

@@ -12,7 +12,7 @@ namespace OidcNative {
 		NSDictionary header, claims;
 
 		[Export ("initWithIDTokenString:")]
-		OIDIDToken Init (string token)
+		internal OIDIDToken Init (string token)
 		{
 			var parts = token.Split ('.');
 			if (parts.Length != 3)
@@ -23,32 +23,32 @@ namespace OidcNative {
 		}
 
 		[Export ("header")]
-		NSDictionary Header => header;
+		internal NSDictionary Header => header;
 
 		[Export ("claims")]
 		NSDictionary Claims => claims;
 
 		[Export ("issuer")]
-		NSUrl Issuer => Native.Get (claims, "iss") is string iss ? new NSUrl (iss) : null;
+		internal NSUrl Issuer => Native.Get (claims, "iss") is string iss ? new NSUrl (iss) : null;
 
 		[Export ("subject")]
-		string Subject => Native.Get (claims, "sub");
+		internal string Subject => Native.Get (claims, "sub");
 
 		[Export ("audience")]
-		NSArray Audience => claims.Store.GetValueOrDefault (new NSString ("aud")) switch {
+		internal NSArray Audience => claims.Store.GetValueOrDefault (new NSString ("aud")) switch {
 			NSArray array => array,
 			NSString aud => new NSArray (new [] { aud }),
 			_ => null,
 		};
 
 		[Export ("expiresAt")]
-		NSDate ExpiresAt => Native.Date (claims, "exp");
+		internal NSDate ExpiresAt => Native.Date (claims, "exp");
 
 		[Export ("issuedAt")]
-		NSDate IssuedAt => Native.Date (claims, "iat");
+		internal NSDate IssuedAt => Native.Date (claims, "iat");
 
 		[Export ("nonce")]
-		string Nonce => Native.Get (claims, "nonce");
+		internal string Nonce => Native.Get (claims, "nonce");
 	}
 
 	unsafe class OIDFieldMapping {
