@@ -338,13 +338,13 @@ namespace ObjCRuntime {
 				return IntPtr.Zero;
 			var target = Resolve (receiver);
 			if (target is ClassInfo cls) {
+				var method = Find (cls.Type, selector, true);
+				if (method != null)
+					return Invoke (method, null, args);
 				if (selector == "alloc")
 					return HandleOf (Activator.CreateInstance (cls.Type, true));
 				if (selector == "new")
 					return Dispatch (Dispatch (receiver, "alloc", args), "init", args);
-				var method = Find (cls.Type, selector, true);
-				if (method != null)
-					return Invoke (method, null, args);
 			} else {
 				var type = start ?? target.GetType ();
 				var method = Find (type, selector, false);

@@ -40,7 +40,8 @@ namespace OidcNative {
 
 	class OIDAuthorizationResponse : Codable {
 		internal OIDAuthorizationRequest request;
-		string authorizationCode, state, accessToken, tokenType, idToken, scope;
+		internal string idToken;
+		string authorizationCode, state, accessToken, tokenType, scope;
 		NSDate accessTokenExpirationDate;
 		NSDictionary additionalParameters;
 
@@ -132,9 +133,9 @@ namespace OidcNative {
 		readonly Func<NSDictionary, object> respond;
 		Action<object, object> callback;
 
-		internal OIDAuthorizationSession (NSUrl redirectURL, string state, Func<NSDictionary, object> respond, IntPtr callback)
+		internal OIDAuthorizationSession (NSUrl redirectURL, string state, Func<NSDictionary, object> respond, Action<object, object> callback)
 		{
-			(this.redirectURL, this.state, this.respond, this.callback) = (redirectURL, state, respond, Native.Keep (callback));
+			(this.redirectURL, this.state, this.respond, this.callback) = (redirectURL, state, respond, callback);
 		}
 
 		[Export ("resumeExternalUserAgentFlowWithURL:")]
@@ -188,13 +189,13 @@ namespace OidcNative {
 	static partial class OIDAuthorizationService {
 		[Export ("presentAuthorizationRequest:externalUserAgent:callback:")]
 		internal static OIDAuthorizationSession Present (OIDAuthorizationRequest request, object externalUserAgent, IntPtr callback) =>
-			Present (request, new OIDAuthorizationSession (request.redirectURL, request.state, p => new OIDAuthorizationResponse ().Init (request, p), callback), externalUserAgent);
+			Present (request, new OIDAuthorizationSession (request.redirectURL, request.state, p => new OIDAuthorizationResponse ().Init (request, p), Native.Keep (callback)), externalUserAgent);
 
 		[Export ("presentEndSessionRequest:externalUserAgent:callback:")]
 		static OIDAuthorizationSession Present (OIDEndSessionRequest request, object externalUserAgent, IntPtr callback) =>
-			Present (request, new OIDAuthorizationSession (request.postLogoutRedirectURL, request.state, p => new OIDEndSessionResponse (request, p), callback), externalUserAgent);
+			Present (request, new OIDAuthorizationSession (request.postLogoutRedirectURL, request.state, p => new OIDEndSessionResponse (request, p), Native.Keep (callback)), externalUserAgent);
 
-		static OIDAuthorizationSession Present (object request, OIDAuthorizationSession session, object externalUserAgent)
+		internal static OIDAuthorizationSession Present (object request, OIDAuthorizationSession session, object externalUserAgent)
 		{
 			if (externalUserAgent is OIDExternalUserAgentIOS ios)
 				ios.Present (request, session);

@@ -51,7 +51,7 @@ namespace OidcNative {
 	/// <summary>What the native classes share.</summary>
 	static unsafe class Native {
 		public const string GeneralDomain = "OIDGeneralErrorDomain", TokenDomain = "OIDOAuthTokenErrorDomain", RegistrationDomain = "OIDOAuthRegistrationErrorDomain";
-		public const string AuthorizationDomain = "OIDOAuthAuthorizationErrorDomain", HttpDomain = "OIDHTTPErrorDomain";
+		public const string AuthorizationDomain = "OIDOAuthAuthorizationErrorDomain", HttpDomain = "OIDHTTPErrorDomain", OktaDomain = "OktaOidcErrorDomain";
 		public const int InvalidDiscoveryDocument = -2, UserCanceled = -3, NetworkError = -5, IdTokenFailed = -10, JsonError = -13, StateMismatch = -15, OAuthError = -4;
 		static readonly HttpClient http = new (new HttpClientHandler { AllowAutoRedirect = false });
 		/// <summary>Calls a block through its invoke pointer; a bool goes as 0 or 1.</summary>
@@ -83,6 +83,14 @@ namespace OidcNative {
 				Call (copy, a, b);
 				BlockLiteral.Release (copy);
 			};
+		}
+
+		/// <summary>Hands an error out through an NSError** argument and answers nil.</summary>
+		public static T Fail<T> (IntPtr errorOut, NSError error) where T : class
+		{
+			if (errorOut != IntPtr.Zero)
+				*(IntPtr*) errorOut = error.Handle;
+			return null;
 		}
 
 		public static NSError Error (string domain, int code, string description) =>
@@ -162,7 +170,7 @@ namespace OidcNative {
 			var (status, body, _) = Load (request);
 			if (status == 0)
 				return (null, Error (GeneralDomain, NetworkError, $"Network error: {body}"));
-			var json = ParseObject (body);
+			var json = status < 400 && body.Length == 0 ? new NSDictionary (new Dictionary<object, object> ()) : ParseObject (body);
 			if (Get (json, "error") is string error && status >= 400)
 				return (null, Error (oauthDomain, OAuthError, Get (json, "error_description") is string d ? $"{error}: {d}" : error));
 			if (status >= 400)

@@ -26,7 +26,7 @@ namespace OidcNative {
 		internal NSDictionary Header => header;
 
 		[Export ("claims")]
-		NSDictionary Claims => claims;
+		internal NSDictionary Claims => claims;
 
 		[Export ("issuer")]
 		internal NSUrl Issuer => Native.Get (claims, "iss") is string iss ? new NSUrl (iss) : null;

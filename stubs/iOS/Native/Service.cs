@@ -13,20 +13,30 @@ using ObjCRuntime;
 namespace OidcNative {
 	/// <summary>NSCoding and NSCopying: each field is written under its name and read back.</summary>
 	abstract class Codable {
-		IEnumerable<FieldInfo> Fields => GetType ().GetFields (BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+		IEnumerable<FieldInfo> Fields => GetType ().GetFields (BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Where (f => !f.IsNotSerialized);
 
 		[Export ("encodeWithCoder:")]
-		void EncodeWithCoder (NSCoder coder)
+		internal void EncodeWithCoder (NSCoder coder)
 		{
-			foreach (var field in Fields)
-				coder [field.Name] = field.GetValue (this);
+			foreach (var field in Fields) {
+				var value = field.GetValue (this);
+				if (value is Codable codable) {
+					value = new NSCoder ();
+					codable.EncodeWithCoder ((NSCoder) value);
+				}
+				coder [field.Name] = value;
+			}
 		}
 
 		[Export ("initWithCoder:")]
-		object InitWithCoder (NSCoder coder)
+		internal object InitWithCoder (NSCoder coder)
 		{
-			foreach (var field in Fields)
-				field.SetValue (this, coder [field.Name]);
+			foreach (var field in Fields) {
+				var value = coder [field.Name];
+				if (value is NSCoder nested && typeof (Codable).IsAssignableFrom (field.FieldType))
+					value = ((Codable) Activator.CreateInstance (field.FieldType, true)).InitWithCoder (nested);
+				field.SetValue (this, value);
+			}
 			return this;
 		}
 
@@ -117,7 +127,7 @@ namespace OidcNative {
 	}
 
 	class OIDTokenResponse : Codable {
-		OIDTokenRequest request;
+		internal OIDTokenRequest request;
 		internal string accessToken, tokenType, refreshToken, idToken, scope;
 		internal NSDate accessTokenExpirationDate;
 		NSDictionary additionalParameters;
