@@ -163,7 +163,6 @@ namespace Foundation {
 		public NSNumber (double value) : base (NSObjectFlag.Empty) => this.value = value;
 
 		public double DoubleValue => value;
-		public long Int64Value => (long) value;
 		public bool BoolValue => value != 0;
 
 		public override string ToString () => value.ToString (CultureInfo.InvariantCulture);
@@ -179,8 +178,6 @@ namespace Foundation {
 		internal readonly object [] Items;
 
 		internal NSArray (IEnumerable<object> items) : base (NSObjectFlag.Empty) => Items = items.ToArray ();
-
-		public nuint Count => (nuint) Items.Length;
 
 		public static NSArray FromStrings (params string [] items) => new (items.Select (s => new NSString (s)));
 
