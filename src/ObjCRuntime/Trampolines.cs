@@ -476,8 +476,8 @@ namespace ObjCRuntime {
 			[MonoPInvokeCallback (typeof (DOIDFieldMappingConversionFunction))]
 			static unsafe IntPtr Invoke (IntPtr block, IntPtr arg0) {
 				var del = BlockLiteral.GetTarget<Okta.Oidc.OIDFieldMappingConversionFunction> (block);
-				Foundation.NSObject __result = del(Runtime.GetNSObject<Foundation.NSObject> (arg0));
-				// A null result is returned to native code as nil.
+				// A missing target, like a null result, is returned to native code as nil.
+				Foundation.NSObject __result = del is null ? null : del(Runtime.GetNSObject<Foundation.NSObject> (arg0));
 				return __result == null ? IntPtr.Zero : __result.Handle;
 			}		
 

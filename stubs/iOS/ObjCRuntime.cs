@@ -270,6 +270,9 @@ namespace ObjCRuntime {
 			return Recorded (handle) ?? Wrap (BindingType (ClassName (Resolve (handle))) ?? typeof (NSObject), handle);
 		}
 
+		/// <summary>With owns, the wrapper takes over a reference the caller holds; handles here are not reference counted.</summary>
+		public static NSObject GetNSObject (IntPtr handle, bool owns) => GetNSObject (handle);
+
 		static NSObject GetNSObject (Type type, IntPtr handle)
 		{
 			if (handle == IntPtr.Zero)

@@ -67,9 +67,9 @@ namespace Okta.Oidc {
 				throw new ArgumentNullException ("zone");
 			NSObject __ret;
 			if (IsDirectBinding) {
-				__ret = Runtime.GetNSObject (Messaging.IntPtr_objc_msgSend_IntPtr (this.Handle, Selector.GetHandle ("copyWithZone:"), zone.Handle));
+				__ret = Runtime.GetNSObject (Messaging.IntPtr_objc_msgSend_IntPtr (this.Handle, Selector.GetHandle ("copyWithZone:"), zone.Handle), true);
 			} else {
-				__ret = Runtime.GetNSObject (Messaging.IntPtr_objc_msgSendSuper_IntPtr (this.SuperHandle, Selector.GetHandle ("copyWithZone:"), zone.Handle));
+				__ret = Runtime.GetNSObject (Messaging.IntPtr_objc_msgSendSuper_IntPtr (this.SuperHandle, Selector.GetHandle ("copyWithZone:"), zone.Handle), true);
 			}
 			return __ret;
 		}

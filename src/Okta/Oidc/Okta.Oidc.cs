@@ -161,9 +161,9 @@ namespace Okta.Oidc
 			if (zone == null)
 				throw new ArgumentNullException ("zone");
 			if (this.IsDirectBinding) {
-				return Runtime.GetNSObject (global::ApiDefinition.Messaging.IntPtr_objc_msgSend_IntPtr (this.Handle, global::ObjCRuntime.Selector.GetHandle ("copyWithZone:"), zone.Handle));
+				return Runtime.GetNSObject (global::ApiDefinition.Messaging.IntPtr_objc_msgSend_IntPtr (this.Handle, global::ObjCRuntime.Selector.GetHandle ("copyWithZone:"), zone.Handle), true);
 			} else {
-				return Runtime.GetNSObject (global::ApiDefinition.Messaging.IntPtr_objc_msgSendSuper_IntPtr (this.SuperHandle, global::ObjCRuntime.Selector.GetHandle ("copyWithZone:"), zone.Handle));
+				return Runtime.GetNSObject (global::ApiDefinition.Messaging.IntPtr_objc_msgSendSuper_IntPtr (this.SuperHandle, global::ObjCRuntime.Selector.GetHandle ("copyWithZone:"), zone.Handle), true);
 			}
 		}
 
@@ -444,9 +444,9 @@ namespace Okta.Oidc
 			if (zone == null)
 				throw new ArgumentNullException ("zone");
 			if (this.IsDirectBinding) {
-				return Runtime.GetNSObject (global::ApiDefinition.Messaging.IntPtr_objc_msgSend_IntPtr (this.Handle, global::ObjCRuntime.Selector.GetHandle ("copyWithZone:"), zone.Handle));
+				return Runtime.GetNSObject (global::ApiDefinition.Messaging.IntPtr_objc_msgSend_IntPtr (this.Handle, global::ObjCRuntime.Selector.GetHandle ("copyWithZone:"), zone.Handle), true);
 			} else {
-				return Runtime.GetNSObject (global::ApiDefinition.Messaging.IntPtr_objc_msgSendSuper_IntPtr (this.SuperHandle, global::ObjCRuntime.Selector.GetHandle ("copyWithZone:"), zone.Handle));
+				return Runtime.GetNSObject (global::ApiDefinition.Messaging.IntPtr_objc_msgSendSuper_IntPtr (this.SuperHandle, global::ObjCRuntime.Selector.GetHandle ("copyWithZone:"), zone.Handle), true);
 			}
 		}
 
