@@ -361,8 +361,7 @@ namespace ObjCRuntime {
 				case "valueForKey:":
 					return Dispatch (receiver, NSString.FromHandle (args [0]), args, start);
 				case "setValue:forKey:":
-					var key = NSString.FromHandle (args [1]);
-					return Dispatch (receiver, "set" + char.ToUpperInvariant (key [0]) + key.Substring (1) + ":", args, start);
+					return Dispatch (receiver, Setter (NSString.FromHandle (args [1])), args, start);
 				}
 			}
 			Environment.FailFast ($"-[{ClassName (target)} {selector}]: unrecognized selector sent to instance 0x{receiver:x}");
@@ -374,9 +373,15 @@ namespace ObjCRuntime {
 		{
 			var raw = new IntPtr [10];
 			for (int i = 0; i < args.Length; i++)
-				raw [i] = args [i] is bool b ? (b ? 1 : 0) : HandleOf (args [i]);
+				raw [i] = ArgumentHandle (args [i]);
 			return Dispatch (HandleOf (receiver), selector, raw);
 		}
+
+		/// <summary>An argument as native code gets it: a bool as 0 or 1, else a handle.</summary>
+		internal static IntPtr ArgumentHandle (object value) => value is bool b ? (b ? 1 : 0) : HandleOf (value);
+
+		/// <summary>The setter selector of a key-value property.</summary>
+		static string Setter (string key) => "set" + char.ToUpperInvariant (key [0]) + key.Substring (1) + ":";
 
 		static MethodInfo Find (Type type, string selector, bool isStatic)
 		{
@@ -393,7 +398,7 @@ namespace ObjCRuntime {
 					var name = Export (p) ?? Export (p.GetMethod);
 					if (found == null && name == selector)
 						found = p.GetMethod;
-					else if (found == null && name != null && p.SetMethod != null && selector == "set" + char.ToUpperInvariant (name [0]) + name.Substring (1) + ":")
+					else if (found == null && name != null && p.SetMethod != null && selector == Setter (name))
 						found = p.SetMethod;
 				}
 			}

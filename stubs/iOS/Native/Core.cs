@@ -58,13 +58,13 @@ namespace OidcNative {
 		public static void Call (IntPtr block, object a, object b)
 		{
 			var invoke = (delegate* unmanaged<IntPtr, IntPtr, IntPtr, void>) ((BlockLiteral*) block)->invoke;
-			invoke (block, Arg (a), Arg (b));
+			invoke (block, Runtime.ArgumentHandle (a), Runtime.ArgumentHandle (b));
 		}
 
 		public static void Call (IntPtr block, object a, object b, object c)
 		{
 			var invoke = (delegate* unmanaged<IntPtr, IntPtr, IntPtr, IntPtr, void>) ((BlockLiteral*) block)->invoke;
-			invoke (block, Arg (a), Arg (b), Arg (c));
+			invoke (block, Runtime.ArgumentHandle (a), Runtime.ArgumentHandle (b), Runtime.ArgumentHandle (c));
 		}
 
 		public static object CallConversion (IntPtr block, object value)
@@ -72,8 +72,6 @@ namespace OidcNative {
 			var invoke = (delegate* unmanaged<IntPtr, IntPtr, IntPtr>) ((BlockLiteral*) block)->invoke;
 			return Runtime.Resolve (invoke (block, Runtime.HandleOf (value)));
 		}
-
-		static IntPtr Arg (object value) => value is bool b ? (b ? 1 : 0) : Runtime.HandleOf (value);
 
 		/// <summary>Calls a block that is kept past the call: a copy, released after the call.</summary>
 		public static Action<object, object> Keep (IntPtr block)
